@@ -819,8 +819,8 @@ public class PumpingMachine : MonoBehaviour {
 		// Every pump still listed is destroyed at round end, including any whose window has not
 		// yet closed. Pumps that already removed themselves through Delegate_PumpWhenFinish or
 		// RemovePumpWithID are no longer listed, so they are not destroyed a second time.
-		foreach(Pump ump in arrayOfPump){
-			Destroy(ump.gameObject);
+		foreach(Pump pump in arrayOfPump){
+			Destroy(pump.gameObject);
 		}
 		// The notice to the game manager goes by SendMessage on the object tagged GAMEMANAGER,
 		// found in Awake. If no object has that tag, gameManagerObj is null and this call throws,
